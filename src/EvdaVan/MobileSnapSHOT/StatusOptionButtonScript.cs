@@ -617,6 +617,7 @@ namespace EvdaVan.MobileSnapSHOT
             DisableAllPanels();
 
             HideOptionsPanel(gagePanelOptionsMenu);
+            HideOptionsPanel(airplaneSettingMenu);
             
             navigationPanelScript.TurnOffEditMode();
             navigationPanelScript.SetDraggable(false);

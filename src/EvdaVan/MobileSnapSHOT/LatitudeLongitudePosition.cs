@@ -1,0 +1,8 @@
+namespace EvdaVan.MobileSnapSHOT
+{
+    public struct LatitudeLongitudePosition
+    {
+        public double latitude;
+        public double longitude;
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvdaVan.MobileSnapSHOT
+{
+    public class PanelSetting
+    {
+        public PanelInfoContainer PanelInfoContainer = new PanelInfoContainer();
+    }
+}

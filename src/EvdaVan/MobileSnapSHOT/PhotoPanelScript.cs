@@ -1,0 +1,6 @@
+namespace EvdaVan.MobileSnapSHOT
+{
+    public class PhotoPanelScript : ConfigurablePanelScript
+    {
+    }
+}

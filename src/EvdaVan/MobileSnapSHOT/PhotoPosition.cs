@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace EvdaVan.MobileSnapSHOT
+{
+    public class PhotoPosition
+    {
+        public int stripId;
+        public int photoId;
+        public Vector3 position;
+    }
+}

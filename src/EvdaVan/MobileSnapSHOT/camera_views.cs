@@ -1,0 +1,8 @@
+namespace EvdaVan.MobileSnapSHOT
+{
+    public enum camera_views
+    {
+        OVERVIEW,
+        TRACKUP
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvdaVan.MobileSnapSHOT
+{
+    public enum tween_types
+    {
+        ALPHA
+    }
+}

@@ -1,0 +1,56 @@
+// Stand-in for the engine (UnityEngine): PlayerPrefs, kept in the file named by PLAYERPREFS_FILE.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using IOFile = System.IO.File;
+
+namespace UnityEngine
+{
+	/// <summary>File format: one key a line, "key TAB type(f|i|s) TAB value", invariant culture.</summary>
+	public static class PlayerPrefs
+	{
+		static Dictionary<string, object> data;
+		static string FileName => Environment.GetEnvironmentVariable("PLAYERPREFS_FILE");
+		static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
+
+		static Dictionary<string, object> D
+		{
+			get
+			{
+				if (data != null) return data;
+				data = new Dictionary<string, object>();
+				if (!string.IsNullOrEmpty(FileName) && IOFile.Exists(FileName))
+					foreach (var line in IOFile.ReadAllLines(FileName))
+					{
+						var p = line.Split('\t', 3);
+						if (p.Length < 3) continue;
+						data[p[0]] = p[1] == "f" ? float.Parse(p[2], Inv) : p[1] == "i" ? int.Parse(p[2], Inv) : (object)p[2];
+					}
+				return data;
+			}
+		}
+
+		internal static void Drop() => data = null;
+
+		public static bool HasKey(string key) => D.ContainsKey(key);
+		public static float GetFloat(string key, float defaultValue = 0f) => D.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
+		public static int GetInt(string key, int defaultValue = 0) => D.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
+		public static string GetString(string key, string defaultValue = "") => D.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
+		public static void SetFloat(string key, float value) => D[key] = value;
+		public static void SetInt(string key, int value) => D[key] = value;
+		public static void SetString(string key, string value) => D[key] = value ?? "";
+
+		/// <summary>Writes every key to PLAYERPREFS_FILE when that variable is set.</summary>
+		public static void Save()
+		{
+			if (string.IsNullOrEmpty(FileName)) return;
+			var lines = new List<string>();
+			foreach (var kv in D)
+			{
+				string t = kv.Value is float ? "f" : kv.Value is int ? "i" : "s";
+				lines.Add(kv.Key + "\t" + t + "\t" + Convert.ToString(kv.Value, Inv));
+			}
+			IOFile.WriteAllLines(FileName, lines);
+		}
+	}
+}

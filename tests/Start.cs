@@ -1,0 +1,36 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs the start as a user does, a new process each time, with the commands on its standard
+    /// input, and returns what it printed.
+    /// </summary>
+    public static class Start
+    {
+        public static string Run(string commands, string playerPrefsFile = null)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "Example.dll") + "\"")
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                UseShellExecute = false,
+            };
+            info.Environment.Remove("PLAYERPREFS_FILE");
+            if (playerPrefsFile != null)
+            {
+                info.Environment["PLAYERPREFS_FILE"] = playerPrefsFile;
+            }
+            using (Process process = Process.Start(info))
+            {
+                process.StandardInput.Write(commands);
+                process.StandardInput.Close();
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return output;
+            }
+        }
+    }
+}
