@@ -18,7 +18,6 @@ namespace Example
             Debug.LogHandler = Commands.Print;
 
             Scene.Build();
-            PlayerLoop.Awake();
 
             TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
             string line;
@@ -40,6 +39,8 @@ namespace Example
                 }
             }
             Commands.Print(null);
+            // The engine writes PlayerPrefs when the application quits.
+            PlayerPrefs.Save();
         }
     }
 }

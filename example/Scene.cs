@@ -103,7 +103,7 @@ namespace Example
             Add<OverviewScript>("Overview");
 
             GameObject airplane = Add("Airplane");
-            airplane.transform.position = new Vector3(0f, 0f, -120f);
+            airplane.transform.position = new Vector3(0f, 0f, -90f);
             airplane.AddComponent<AirplaneControllerScript>();
             Add<BoxCollider>("Airplane Collider", airplane);
             Add<TurnRadiusScript>("Turn Radius Circle", airplane);
@@ -146,7 +146,6 @@ namespace Example
             GameObject airplaneMenu = Menu("Airplane Settings Panel", null, "Airplane Increase Circle Size Button",
                 "Airplane Decrease Circle Size Button", "Airplane Close Button");
             Add<UISprite>("Background 0", airplaneMenu).height = 120;
-            NGUITools.SetActiveChildren(airplaneMenu, false);
 
             GameObject buttonPanel = Add("Snap Shot Button Panel");
             TrackUpButtonScript trackupButton = Button<TrackUpButtonScript>("Trackup Button", buttonPanel);
@@ -183,6 +182,11 @@ namespace Example
             gestures.AddComponent<PinchToZoom>();
             gestures.AddComponent<SwipeScript>().UICamera = uiCamera;
             Add<RunSelectScript>("Run Select");
+
+            // The airplane menu's buttons wake with the rest, while the menus they find by name
+            // are all shown; then the menu starts closed.
+            PlayerLoop.Awake();
+            NGUITools.SetActiveChildren(airplaneMenu, false);
         }
 
         static void BuildGages()

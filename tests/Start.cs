@@ -32,5 +32,20 @@ namespace Tests
                 return output;
             }
         }
+
+        /// <summary>
+        /// The first printed line that starts, after its indent, with the given text.
+        /// </summary>
+        public static string Line(string output, string start)
+        {
+            foreach (string line in output.Split('\n'))
+            {
+                if (line.TrimStart().StartsWith(start))
+                {
+                    return line.Trim();
+                }
+            }
+            return null;
+        }
     }
 }

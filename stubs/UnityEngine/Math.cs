@@ -48,6 +48,7 @@ namespace UnityEngine
 		public static Color yellow => new Color(1f, 1f, 0f);
 		public static Color magenta => new Color(1f, 0f, 1f);
 		public static Color white => new Color(1f, 1f, 1f);
+		public override string ToString() => string.Format(System.Globalization.CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
 	}
 
 	public struct Color32
