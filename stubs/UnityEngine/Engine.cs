@@ -22,7 +22,7 @@ namespace UnityEngine
 	public static class Application { public static bool isEditor => false; }
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum KeyCode { None, LeftControl, RightControl, LeftShift, RightShift, Space, Escape }
+	public enum KeyCode { None, LeftControl, RightControl }
 	public struct Touch { public Vector2 position; public TouchPhase phase; }
 
 	public static class Input
@@ -52,7 +52,6 @@ namespace UnityEngine
 		}
 
 		internal static void EndFrame() { down.Clear(); up.Clear(); }
-		internal static void Reset() { EndFrame(); held.Clear(); keys.Clear(); mousePosition = default; }
 	}
 
 	public class Mesh : Object

@@ -22,16 +22,6 @@ namespace UnityEngine
 
 		class Routine { public MonoBehaviour owner; public IEnumerator e; public int frame; public float until; }
 
-		/// <summary>Forgets every object, coroutine and tween; time, input and the PlayerPrefs cache are reset.</summary>
-		public static void Clear()
-		{
-			objects.Clear(); comps.Clear(); routines.Clear();
-			loaded = inFrame = false;
-			frame = 0; Time.time = 0f;
-			Input.Reset();
-			PlayerPrefs.Drop();
-		}
-
 		/// <summary>Awake on every component of the active objects, in the order they were added; later ones are awoken at once.</summary>
 		public static void Awake()
 		{

@@ -6,7 +6,7 @@ using IOFile = System.IO.File;
 
 namespace UnityEngine
 {
-	/// <summary>File format: one key a line, "key TAB type(f|i|s) TAB value", invariant culture.</summary>
+	/// <summary>File format: one key a line, "key TAB type(f|s) TAB value", invariant culture.</summary>
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, object> data;
@@ -24,20 +24,15 @@ namespace UnityEngine
 					{
 						var p = line.Split('\t', 3);
 						if (p.Length < 3) continue;
-						data[p[0]] = p[1] == "f" ? float.Parse(p[2], Inv) : p[1] == "i" ? int.Parse(p[2], Inv) : (object)p[2];
+						data[p[0]] = p[1] == "f" ? float.Parse(p[2], Inv) : (object)p[2];
 					}
 				return data;
 			}
 		}
 
-		internal static void Drop() => data = null;
-
 		public static bool HasKey(string key) => D.ContainsKey(key);
-		public static float GetFloat(string key, float defaultValue = 0f) => D.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
-		public static int GetInt(string key, int defaultValue = 0) => D.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
 		public static string GetString(string key, string defaultValue = "") => D.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
 		public static void SetFloat(string key, float value) => D[key] = value;
-		public static void SetInt(string key, int value) => D[key] = value;
 		public static void SetString(string key, string value) => D[key] = value ?? "";
 
 		/// <summary>Writes every key to PLAYERPREFS_FILE when that variable is set.</summary>
@@ -47,7 +42,7 @@ namespace UnityEngine
 			var lines = new List<string>();
 			foreach (var kv in D)
 			{
-				string t = kv.Value is float ? "f" : kv.Value is int ? "i" : "s";
+				string t = kv.Value is float ? "f" : "s";
 				lines.Add(kv.Key + "\t" + t + "\t" + Convert.ToString(kv.Value, Inv));
 			}
 			IOFile.WriteAllLines(FileName, lines);
