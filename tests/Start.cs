@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 
 namespace Tests
 {
@@ -31,6 +32,19 @@ namespace Tests
                 process.WaitForExit();
                 return output;
             }
+        }
+
+        /// <summary>
+        /// The printed lines that start, after their indent, with the given text, trimmed.
+        /// </summary>
+        public static string[] Lines(string output, string start)
+        {
+            return output.Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith(start)).ToArray();
+        }
+
+        public static string Clicks(string button, int count)
+        {
+            return string.Concat(Enumerable.Repeat("send \"" + button + "\" OnClick\n", count));
         }
 
         /// <summary>
