@@ -130,15 +130,16 @@ namespace Example
 
             BuildGages();
 
-            EditablePanel<PhotoPanelScript>("Photo Panel", "Photo Clipped Panel");
-            EditablePanel<NavigationPanelScript>("Navigation Panel", "Navigation Clipped Panel");
+            PhotoPanelScript photoPanel = EditablePanel<PhotoPanelScript>("Photo Panel", "Photo Clipped Panel");
+            NavigationPanelScript navigationPanel = EditablePanel<NavigationPanelScript>("Navigation Panel", "Navigation Clipped Panel");
 
             // Menus open through StatusOptionButtonScript; this one, not on any menu, is the first
             // to start, so it is the instance the others reach.
             Add<StatusOptionButtonScript>("Options Button");
-            Menu("Navigation Options Panel", null, "Navigation Configuration Button", "Navigation Group Button",
+            // The photo and navigation menus are shown and hidden with their panels.
+            Menu("Navigation Options Panel", navigationPanel.gameObject, "Navigation Configuration Button", "Navigation Group Button",
                 "Navigation Increase Size Button", "Navigation Decrease Size Button", "Navigation Move Button");
-            Menu("Photo Options Panel", null, "Photo Configuration Button", "Photo Group Button",
+            Menu("Photo Options Panel", photoPanel.gameObject, "Photo Configuration Button", "Photo Group Button",
                 "Photo Increase Size Button", "Photo Decrease Size Button", "Photo Move Button");
             GameObject gageMenu = Menu("Gage Options Panel", null, "Gage Move Button", "Gage Increase Size Button",
                 "Gage Decrease Size Button", "Gage Close Button");

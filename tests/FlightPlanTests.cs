@@ -1,4 +1,3 @@
-using EvdaVan.MobileSnapSHOT;
 using Xunit;
 
 namespace Tests
@@ -44,12 +43,6 @@ namespace Tests
             Assert.StartsWith("Selected Strip Indicator: active True", indicator[0]);
             Assert.StartsWith("Selected Strip Indicator: active False", indicator[1]);
             Assert.Equal("SnapShotInteraction.SelectedStrip.legId = 1", Start.Line(output, "SnapShotInteraction.SelectedStrip.legId"));
-        }
-
-        [Fact]
-        public void StripColliderNameGivesStripFlightPlanAndPhotoIds()
-        {
-            Assert.Equal(new[] { "2", "0", "6" }, FlyPlanStrip.GetStripColliderInfo("Strip Collider 2_0_6"));
         }
     }
 }

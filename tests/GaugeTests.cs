@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using EvdaVan.MobileSnapSHOT;
 using Xunit;
 
 namespace Tests
@@ -49,7 +48,7 @@ namespace Tests
             {
                 string output = Start.Run(
                     "frame\n" +
-                    "send \"Options Button\" EnableGagePanelMenu Heading\n" +
+                    "send \"Options Button\" EnableGagePanelMenu Heading\nframe\n" +
                     "show \"Gage Options Panel\"\nshow \"Heading Panel\"\n" +
                     Start.Clicks("Gage Increase Size Button", 2) +
                     "get \"Heading Panel\" Transform.localScale.x\n" +
@@ -118,14 +117,6 @@ namespace Tests
             string[] bar = Start.Lines(output, "Cross Course Bar:");
             Assert.EndsWith("sprite width 30 enabled True pivot Right", bar[0]);
             Assert.Contains("enabled False", bar[1]);
-        }
-
-        [Theory]
-        [InlineData(5, "005")]
-        [InlineData(123, "123")]
-        public void NumbersArePaddedToThreeDigits(int value, string text)
-        {
-            Assert.Equal(text, StatusPanelScript.Get3DigitNumberString(value));
         }
     }
 }

@@ -17,21 +17,23 @@ namespace Tests
                 "send \"Photo Increase Size Button\" OnClick\nget \"Photo Panel\" Transform.localScale.x\n" +
                 "send \"Navigation Move Button\" OnClick\n" +
                 "get \"Navigation Panel\" UIDragObject.enabled\nget \"Navigation Options Panel\" GameObject.activeSelf\n" +
-                "send \"Options Button\" EnableNavigationPanelMenu\nsend \"Options Button\" EnablePhotoPanelMenu\n" +
+                "send \"Photo Move Button\" OnClick\nframe\n" +
+                "send \"Options Button\" EnableNavigationPanelMenu\nsend \"Options Button\" EnablePhotoPanelMenu\nframe\n" +
                 "show \"Photo Panel\"\nshow \"Navigation Panel\"\n");
 
             Assert.DoesNotContain("Exception", output);
             string[] labels = Start.Lines(output, "Label:");
             Assert.EndsWith("\"Apply Changes\"", labels[0]);
-            Assert.EndsWith("\"Configuration\"", labels[1]);
-            Assert.EndsWith("\"Ungroup\"", labels[2]);
-            Assert.EndsWith("\"Group\"", labels[3]);
+            Assert.EndsWith("\"Configuration\"", labels[3]);
+            Assert.EndsWith("\"Ungroup\"", labels[6]);
+            Assert.EndsWith("\"Group\"", labels[7]);
             string[] editList = Start.Lines(output, "Edit List:");
             Assert.StartsWith("Edit List: active True", editList[0]);
             Assert.StartsWith("Edit List: active False", editList[1]);
             Assert.Equal("Transform.localScale.x = 1.25", Start.Line(output, "Transform.localScale.x"));
             Assert.Equal("UIDragObject.enabled = True", Start.Line(output, "UIDragObject.enabled"));
             Assert.Equal("GameObject.activeSelf = False", Start.Line(output, "GameObject.activeSelf"));
+            Assert.StartsWith("Photo Move Button: active True", Start.Lines(output, "Photo Move Button:").Last());
             Assert.StartsWith("Photo Clipped Panel: active True", Start.Lines(output, "Photo Clipped Panel:").Last());
             Assert.StartsWith("Highlight: active True", Start.Lines(output, "Highlight:")[2]);
             Assert.StartsWith("Navigation Clipped Panel: active False", Start.Line(output, "Navigation Clipped Panel:"));

@@ -30,14 +30,13 @@ namespace UnityEngine
 				if (c.go.activeInHierarchy) Wake(c);
 		}
 
-		/// <summary>One frame: Start, Update, LateUpdate, coroutines, then input edges cleared and Time.time += 1/30.</summary>
+		/// <summary>One frame: Start (for every script live as the frame begins), Update, LateUpdate, coroutines, then input edges cleared and Time.time += 1/30.</summary>
 		public static void Frame()
 		{
 			if (!loaded) Awake();
 			inFrame = true;
 			var snap = comps.ToArray();
-			foreach (var c in snap)
-				if (Live(c) && !c.started) { c.started = true; Call(c, "Start"); }
+			foreach (var c in Array.FindAll(snap, c => Live(c) && !c.started)) { c.started = true; Call(c, "Start"); }
 			foreach (var c in snap)
 				if (Live(c) && c.started) Call(c, "Update");
 			foreach (var c in snap)
