@@ -38,7 +38,7 @@ public class SwipeScript : MonoBehaviour
 	void OnTap(TapGesture gesture)
 	{
 		// Skips a panel already tweening so repeated taps do not stack punch animations.
-		if (gesture.Selection.name.Contains("Panel") && !LeanTween.isTweening(gesture.Selection))
+		if (gesture.Selection != null && gesture.Selection.name.Contains("Panel") && !LeanTween.isTweening(gesture.Selection))
 		{
 			LeanTween.scaleX(gesture.Selection, gesture.Selection.transform.localScale.x * -PunchDistance, PunchTime)
 				.setEase(LeanTweenType.punch)

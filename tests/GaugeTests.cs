@@ -97,12 +97,14 @@ namespace Tests
             string output = Start.Run(
                 "frame\nset - GagePanelScript.CrossCourseValue 1\nframe\nshow \"Number Wheel\"\n" +
                 "set - GagePanelScript.CrossCourseValue 2\nframe\nshow \"Number Wheel\"\n" +
-                "set - GagePanelScript.CrossCourseValue 359.5\nframe\nshow \"Number Wheel\"\n");
+                "set - GagePanelScript.CrossCourseValue 359.5\nframe\nshow \"Number Wheel\"\n" +
+                "set - GagePanelScript.CrossCourseValue 0.5\nframe\nshow \"Number Wheel\"\n");
 
             string[] labels = WheelLabels(output).Select(l => l.Substring(7, 3)).ToArray();
             Assert.Equal(new[] { "358", "359", "360", "001", "002", "003", "004" }, labels.Take(7));
             Assert.Equal(new[] { "359", "360", "001", "002", "003", "004", "005" }, labels.Skip(7).Take(7));
-            Assert.Equal(new[] { "356", "357", "358", "359", "360", "001", "002" }, labels.Skip(14));
+            Assert.Equal(new[] { "356", "357", "358", "359", "360", "001", "002" }, labels.Skip(14).Take(7));
+            Assert.Equal(new[] { "357", "358", "359", "000", "001", "002", "003" }, labels.Skip(21));
         }
 
         [Fact]

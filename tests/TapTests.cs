@@ -81,11 +81,12 @@ namespace Tests
                 + "get \"Snap Shot Interaction\" SnapShotInteraction.SelectedStrip\nsend \"Run Select Button\" OnClick\n"
                 + "tap \"Airplane Collider\" 0 0 -90\nframe\ntap \"Overview Camera\" 0 0 0\nget \"Airplane Close Button\" GameObject.activeSelf\n"
                 + "wait 1\ntap \"Overview Camera\" 0 0 0\nget \"Airplane Close Button\" GameObject.activeSelf\n"
-                + "send \"Configuration Panel\" ToggleConfigPanel\ntap \"Overview Camera\" 0 0 0\nget \"Configuration List\" GameObject.activeSelf\n");
+                + "send \"Configuration Panel\" ToggleConfigPanel\ntap \"Overview Camera\" 0 0 0\nget \"Configuration List\" GameObject.activeSelf\n"
+                + "send \"Trackup Button\" OnClick\nframe\nsend \"Configuration Panel\" ToggleConfigPanel\ntap \"Overview Camera\" 0 0 0\nget \"Configuration List\" GameObject.activeSelf\n");
             Assert.Equal("SnapShotInteraction.SelectedStrip.legId = 1", Start.Line(output, "SnapShotInteraction.SelectedStrip.legId"));
             Assert.Equal("SnapShotInteraction.SelectedStrip = null", Start.Line(output, "SnapShotInteraction.SelectedStrip "));
             string[] shown = Start.Lines(output, "GameObject.activeSelf");
-            Assert.Equal(new[] { "GameObject.activeSelf = True", "GameObject.activeSelf = False", "GameObject.activeSelf = False" }, shown);
+            Assert.Equal(new[] { "GameObject.activeSelf = True", "GameObject.activeSelf = False", "GameObject.activeSelf = False", "GameObject.activeSelf = False" }, shown);
         }
 
         [Fact]

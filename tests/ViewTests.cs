@@ -9,12 +9,13 @@ namespace Tests
         public void PinchZoomsByTheCameraHeightAndHoldsIsPinchForReleaseTime()
         {
             string output = Start.Run("frame\nset \"Overview Camera\" Transform.position 0,50,0\nshow \"Overview Camera\"\npinch 2\n"
-                + "show \"Overview Camera\"\nget - PinchToZoom.IsPinch\nwait 0.9\nget - PinchToZoom.IsPinch\nwait 0.2\nget - PinchToZoom.IsPinch\n");
+                + "show \"Overview Camera\"\nget - PinchToZoom.IsPinch\nwait 0.9\nget - PinchToZoom.IsPinch\nwait 0.2\nget - PinchToZoom.IsPinch\n"
+                + "pinch 2\nwait 0.5\npinch 2 Started\nwait 0.7\nget - PinchToZoom.IsPinch\n");
             Assert.DoesNotContain("Exception", output);
             string[] cameras = Start.Lines(output, "Overview Camera:");
             Assert.Contains("camera position (0.0, 50.0, 0.0) size 100 orthographic", cameras[0]);
             Assert.Contains("camera position (0.0, 51.0, 0.0) size 102 orthographic", cameras[1]);
-            Assert.Equal(new[] { "PinchToZoom.IsPinch = True", "PinchToZoom.IsPinch = True", "PinchToZoom.IsPinch = False" },
+            Assert.Equal(new[] { "PinchToZoom.IsPinch = True", "PinchToZoom.IsPinch = True", "PinchToZoom.IsPinch = False", "PinchToZoom.IsPinch = True" },
                 Start.Lines(output, "PinchToZoom.IsPinch"));
         }
 
@@ -64,7 +65,7 @@ namespace Tests
         {
             string output = Start.Run("frame\nswipe Right\nshow \"UI Camera\"\nswipe Right\nswipe Right\nshow \"UI Camera\"\nswipe Up\n"
                 + "show \"UI Camera\"\nswipe LowerLeftDiagonal\nshow \"UI Camera\"\nswipe UpperLeftDiagonal\nswipe Left\nshow \"UI Camera\"\n"
-                + "tap \"Heading Panel\" 0 0 0\nframe 10\nshow \"Heading Panel\"\nwait 1.2\nshow \"Heading Panel\"\n");
+                + "tap \"Heading Panel\" 0 0 0\nframe 10\nshow \"Heading Panel\"\nwait 1.2\nshow \"Heading Panel\"\ntap - 0 0 0\n");
             Assert.DoesNotContain("Exception", output);
             Assert.Equal(new[] { "100.0", "200.0", "200.0", "100.0", "0.0" },
                 Start.Lines(output, "UI Camera:").Select(line => line.Split('(', ',')[2]));

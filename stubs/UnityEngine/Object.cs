@@ -148,6 +148,7 @@ namespace UnityEngine
 	{
 		/// <summary>Runs the first step now; yield null waits a frame, WaitForSeconds until Time.time reaches start + seconds.</summary>
 		public void StartCoroutine(System.Collections.IEnumerator routine) => PlayerLoop.Start(this, routine);
+		public void StopAllCoroutines() => PlayerLoop.Stop(this);
 		public static void print(object message) => Debug.Log(message);
 	}
 

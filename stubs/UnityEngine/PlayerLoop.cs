@@ -101,6 +101,8 @@ namespace UnityEngine
 			if (Step(r)) routines.Add(r);
 		}
 
+		internal static void Stop(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
+
 		static bool Step(Routine r)
 		{
 			try { if (!r.e.MoveNext()) return false; }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace EvdaVan.MobileSnapSHOT
 {
@@ -541,13 +542,13 @@ namespace EvdaVan.MobileSnapSHOT
 			// The fractional part slides the wheel between whole values; 123.25 with ccOffset 60
 			// shifts every label 15 pixels, the direction depending on whether the value rose or
 			// fell since prevCCValue.
-			string[] tempVal = CrossCourseValue.ToString().Split(new char[]{'.'});
+			string[] tempVal = CrossCourseValue.ToString(CultureInfo.InvariantCulture).Split(new char[]{'.'});
 			float valX = 0f;
 			if (tempVal.Length > 1)
 			{
 				// Prefixing '.' turns the digits after the separator back into a fraction such as
 				// 0.25.
-				float val = float.Parse('.'+tempVal[1]);
+				float val = float.Parse('.'+tempVal[1], CultureInfo.InvariantCulture);
 				
 				if (direction > 0)
 				{
@@ -589,12 +590,18 @@ namespace EvdaVan.MobileSnapSHOT
 					int index = (int)CrossCourseValue + (int)diff;
 					
 					
-					// Near 0/360 the left labels wrap: at value 1 they read 358, 359, 360 before
-					// the centre 001; at value 2 they read 359, 360 and then stay at 360.
+					// Near 0/360 the left labels wrap: at value 0 they read 357, 358, 359 before
+					// the centre 000; at value 1 they read 358, 359, 360 before the centre 001; at
+					// value 2 they read 359, 360 and then 001.
 					if (CrossCourseValue < 3 && i < centerIndex && counterAfterComplete != 360)
 					{
 						
-						if ( (int)CrossCourseValue == 1 && !isStartedOver)
+						if ((int)CrossCourseValue == 0 && !isStartedOver)
+						{
+							counterAfterComplete = 357;
+							isStartedOver = true;
+						}
+						else if ( (int)CrossCourseValue == 1 && !isStartedOver)
 						{
 							
 							counterAfterComplete = 358;

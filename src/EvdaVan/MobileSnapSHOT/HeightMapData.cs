@@ -9,9 +9,8 @@ namespace EvdaVan.MobileSnapSHOT
 		public float height;
 
 		/// <summary>
-		/// Returns a new array; heights are divided by the range (max - min), not shifted, e.g.
-		/// heights 10..30 give 0.5..1.5. A flat map makes the range zero, so heights become
-		/// infinity or NaN.
+		/// Returns a new array; heights are shifted by the minimum and divided by the range
+		/// (max - min), e.g. heights 10..30 give 0..1. A flat map gives heights of 0.
 		/// </summary>
 		public static HeightMapData[,] normalizedHeightMap (HeightMapData[,] data)
 		{
@@ -42,7 +41,7 @@ namespace EvdaVan.MobileSnapSHOT
 				{
 					normalizedData [i, j].latLonPos = data [i, j].latLonPos;
 					normalizedData [i, j].position = data [i, j].position;
-					normalizedData [i, j].height = data [i, j].height / heightDiff;
+					normalizedData [i, j].height = heightDiff > 0 ? (data [i, j].height - minHeight) / heightDiff : 0f;
 				}
 			}			
 

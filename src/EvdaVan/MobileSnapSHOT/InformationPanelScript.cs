@@ -94,6 +94,7 @@ namespace EvdaVan.MobileSnapSHOT
 
 			// Labels start refreshing only after ResetnTimer seconds, so Update skips the work
 			// while the panel fades in.
+			StopAllCoroutines();
 			StartCoroutine(ResetTimer());	
 		}
 
@@ -107,6 +108,7 @@ namespace EvdaVan.MobileSnapSHOT
 			NGUIExtensions.ResetAndPlayOnceTweenReverse(FlighInfoPanel, tween_types.ALPHA);
 			_boxCollider.enabled = false;
 			isResetn = false;
+			StopAllCoroutines();
 		}
 
 		/// <summary>

@@ -51,6 +51,7 @@ namespace EvdaVan.MobileSnapSHOT
 			if (phase == ContinuousGesturePhase.Started)
 			{
                 IsPinch = true;
+                isReleased = false;
                 pinchPosition = Camera.main.transform.position;
 
                 // Zoom direction is fixed from the first delta of the gesture and kept for the

@@ -49,9 +49,9 @@ namespace EvdaVan.MobileSnapSHOT
 				//auto hide configuration menu when the trackup view is triggered
                 if (ConfigurationFilesLoader.TrackupView_Instance.enabled)
                 {
-                   // This toggles the config panel on every tap while the track-up view is
+                   // This hides the config panel on every tap while the track-up view is
                    // enabled.
-                   UIConfigCommands.Instance.ToggleConfigPanel();
+                   UIConfigCommands.Instance.DisableAllPanels();
                 }
                 
 				Vector3 currentCameraPos = Camera.main.transform.position;
