@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 public class SwipeScript : MonoBehaviour 
 {
@@ -42,19 +41,19 @@ public class SwipeScript : MonoBehaviour
 		{
 			LeanTween.scaleX(gesture.Selection, gesture.Selection.transform.localScale.x * -PunchDistance, PunchTime)
 				.setEase(LeanTweenType.punch)
-				.setOnComplete(new Action(() =>
+				.setOnComplete(() =>
 				{
 					// Each punch resets the scale to one when it completes, whatever the scale was
 					// before the tap.
 					gesture.Selection.transform.localScale = Vector3.one;
-				}));
+				});
 
 			LeanTween.scaleY(gesture.Selection, gesture.Selection.transform.localScale.y * -PunchDistance, PunchTime)
 				.setEase(LeanTweenType.punch)
-				.setOnComplete(new Action(() =>
+				.setOnComplete(() =>
 				{
 					gesture.Selection.transform.localScale = Vector3.one;
-				}));
+				});
 		}
 	}
 }

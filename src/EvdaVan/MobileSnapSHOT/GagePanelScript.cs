@@ -646,7 +646,7 @@ namespace EvdaVan.MobileSnapSHOT
 							counterAfterComplete++;	
 						}
 						
-						go.GetComponent<UILabel>().text = StatusPanelScript.Get3DigitNumberString((int)counterAfterComplete);
+						go.GetComponent<UILabel>().text = StatusPanelScript.Get3DigitNumberString(counterAfterComplete);
 					}
 					else
 					{

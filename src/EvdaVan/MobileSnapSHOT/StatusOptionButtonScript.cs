@@ -160,7 +160,7 @@ namespace EvdaVan.MobileSnapSHOT
                     HandleMoveButton(gameObject.name);
                     // The switch ignores the name it is passed and reads gameObject.name again,
                     // which gives the same result here.
-                    break; ;
+                    break;
 
                 case "Photo Configuration Button":
                     // The mode is toggled before the label is set, so isEdit already holds the new
